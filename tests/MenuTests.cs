@@ -50,7 +50,9 @@ public class MenuTests
     {
         menunew menu = StartMenu();
         string frame = Frame(menu, "click 5 5");
+        Assert.Contains("draw BG2 ", frame);
         Assert.Contains("draw Bars ", frame);
+        Assert.Contains("draw blackBars ", frame);
         Assert.Contains("draw blackBars1 (0, 972, 2160, 108)", frame);
         Assert.Contains("draw bg (0, 0, 1920, 1080)", frame);
         Assert.DoesNotContain("activity indicator", frame);
